@@ -114,7 +114,7 @@ public class MenuManager : MonoBehaviour
 			MusicLabel.color = Color.green;
 			MusicLabel.text = "Music On";
 			MusicLabel.fontSize = 26;
-			this.gameObject.GetComponent<AudioSource> ().mute = false;
+			this.gameObject.GetComponent<AudioSource> ().mute = isEscape;
 		} else if (PlayerPrefs.GetString ("MusicOn") == "False") {
 			MusicLabel.color = Color.black;
 			MusicLabel.text = "Music Off";

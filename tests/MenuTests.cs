@@ -82,7 +82,8 @@ public class MenuTests
 		Assert.Equal("Escape | Sound On, green | Music On, green | music muted", Click("Escape"));
 		Assert.Equal("Menu | Sound On, green | Music On, green | music playing", Click("No"));
 		Assert.Contains("Ads: interstitial", output.ToString());
-		Click("Yes");
+		Click("Escape");
+		Assert.Equal("Escape | Sound On, green | Music On, green | music muted", Click("Yes"));
 		Assert.True(Application.quit);
 	}
 
